@@ -1,0 +1,34 @@
+using OpenQA.Selenium.Chrome;
+using System.IO;
+using TelegramBotPikbest.Chrome;
+using TelegramBotPikbest.Utils;
+
+namespace TelegramBotPikbest.Download
+{
+    class Pikbest
+    {
+        private ChromeController chromeController;
+        public string Download(string folderDownload, string cookiesFile, string url)
+        {
+            chromeController = new ChromeController();
+            ChromeDriver driver = chromeController.InitializationDriver(cookiesFile);
+            driver.Navigate().GoToUrl(url);
+            
+
+            // Gives Chrome time to create the .crdownload file, so the first poll does not find an
+            // empty folder and fail at once.
+            System.Threading.Thread.Sleep(3000);
+            if (!DownloadHelper.isDownloaded(folderDownload, 300))
+            {
+                chromeController.DisposeChrome(driver);
+                return "Download file error !!!";
+            }
+            DirectoryInfo d = new DirectoryInfo(folderDownload);
+            FileInfo[] Files = d.GetFiles();
+            // Takes the first file, which assumes the folder holds only this download.
+            var fullName = Files[0].FullName;
+            chromeController.DisposeChrome(driver);
+            return (fullName);
+        }
+    }
+}
