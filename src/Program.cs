@@ -10,7 +10,7 @@ namespace TelegramBotPikbest
         {
             // Must equal the Chrome download folder set in ChromeController, because files are
             // polled and moved from here.
-            string folderDownload = Environment.CurrentDirectory +"\\download";
+            string folderDownload = System.IO.Path.Combine(Environment.CurrentDirectory, "download");
             string cookiesFile = args[0];
             string website = args[1];
             string id = args[2];
@@ -19,7 +19,7 @@ namespace TelegramBotPikbest
             string calcURL = Utils.Utils.CalcURL(website, id);
             string result = pikbest.Download(folderDownload, cookiesFile, calcURL);
             Console.WriteLine(result);
-            Utils.Utils.Move(folderDownload, Environment.CurrentDirectory + "\\files");
+            Utils.Utils.Move(folderDownload, System.IO.Path.Combine(Environment.CurrentDirectory, "files"));
             // Wait keeps the process alive until the send request finishes.
             RequestHelper.Post(chatId, "http://localhost:1234/files/" + System.IO.Path.GetFileName(result)).Wait();
         }

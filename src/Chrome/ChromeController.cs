@@ -13,7 +13,7 @@ namespace TelegramBotPikbest.Chrome
             ChromeOptions options = new ChromeOptions();
             options.AddArgument("window-size=750,450");
             // Must match the folder that Program and Pikbest read.
-            options.AddUserProfilePreference("download.default_directory", Environment.CurrentDirectory + "\\download");
+            options.AddUserProfilePreference("download.default_directory", Path.Combine(Environment.CurrentDirectory, "download"));
             options.AddUserProfilePreference("disable-popup-blocking", "true");
             ChromeDriver driver = new ChromeDriver(options);
             string fileJson = File.ReadAllText(cookiesFile);
