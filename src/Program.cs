@@ -20,8 +20,10 @@ namespace TelegramBotPikbest
             string result = pikbest.Download(folderDownload, cookiesFile, calcURL);
             Console.WriteLine(result);
             Utils.Utils.Move(folderDownload, System.IO.Path.Combine(Environment.CurrentDirectory, "files"));
+            // A failed download returns its message instead of a path, and the message is sent as it is.
+            string content = System.IO.Path.IsPathRooted(result) ? "http://localhost:1234/files/" + System.IO.Path.GetFileName(result) : result;
             // Wait keeps the process alive until the send request finishes.
-            RequestHelper.Post(chatId, "http://localhost:1234/files/" + System.IO.Path.GetFileName(result)).Wait();
+            RequestHelper.Post(chatId, content).Wait();
         }
     }
 }

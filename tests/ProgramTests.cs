@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -7,7 +8,7 @@ namespace TelegramBotPikbest.Tests
     // Runs the whole program in a temp working folder, against the stand-ins that .ci/run starts.
     public class ProgramTests
     {
-        private static string Run(string folder, string id)
+        private static string Run(string folder, string id, string website = "pikbest.com")
         {
             Directory.CreateDirectory(Path.Combine(folder, "download"));
             Directory.CreateDirectory(Path.Combine(folder, "files"));
@@ -15,7 +16,7 @@ namespace TelegramBotPikbest.Tests
             var output = new StringWriter();
             Console.SetOut(output);
             Environment.CurrentDirectory = folder;
-            typeof(Program).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "cookies.json", "pikbest.com", id, "42" } });
+            typeof(Program).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "cookies.json", website, id, "42" } });
             return output.ToString();
         }
 
@@ -39,6 +40,17 @@ namespace TelegramBotPikbest.Tests
             string output = Run(Directory.CreateTempSubdirectory().FullName, "9999");
 
             Assert.Contains("Download file error !!!", output);
+            Assert.Contains("{\"chatId\":\"42\",\"content\":\"Download file error !!!\"}", output);
+        }
+
+        [Fact]
+        public void Main_UnknownWebsiteThrowsAndQuitsChrome()
+        {
+            int drivers = Process.GetProcessesByName("chromedriver").Length;
+
+            Assert.ThrowsAny<Exception>(() => Run(Directory.CreateTempSubdirectory().FullName, "1001", "example.com"));
+
+            Assert.Equal(drivers, Process.GetProcessesByName("chromedriver").Length);
         }
     }
 }

@@ -12,23 +12,29 @@ namespace TelegramBotPikbest.Download
         {
             chromeController = new ChromeController();
             ChromeDriver driver = chromeController.InitializationDriver(cookiesFile);
-            driver.Navigate().GoToUrl(url);
+            // Chrome is quit on every way out, a thrown exception included.
+            try
+            {
+                driver.Navigate().GoToUrl(url);
             
 
-            // Gives Chrome time to create the .crdownload file, so the first poll does not find an
-            // empty folder and fail at once.
-            System.Threading.Thread.Sleep(3000);
-            if (!DownloadHelper.isDownloaded(folderDownload, 300))
+                // Gives Chrome time to create the .crdownload file, so the first poll does not find an
+                // empty folder and fail at once.
+                System.Threading.Thread.Sleep(3000);
+                if (!DownloadHelper.isDownloaded(folderDownload, 300))
+                {
+                    return "Download file error !!!";
+                }
+                DirectoryInfo d = new DirectoryInfo(folderDownload);
+                FileInfo[] Files = d.GetFiles();
+                // Takes the first file, which assumes the folder holds only this download.
+                var fullName = Files[0].FullName;
+                return (fullName);
+            }
+            finally
             {
                 chromeController.DisposeChrome(driver);
-                return "Download file error !!!";
             }
-            DirectoryInfo d = new DirectoryInfo(folderDownload);
-            FileInfo[] Files = d.GetFiles();
-            // Takes the first file, which assumes the folder holds only this download.
-            var fullName = Files[0].FullName;
-            chromeController.DisposeChrome(driver);
-            return (fullName);
         }
     }
 }
