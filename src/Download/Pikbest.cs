@@ -28,8 +28,7 @@ namespace TelegramBotPikbest.Download
                 DirectoryInfo d = new DirectoryInfo(folderDownload);
                 FileInfo[] Files = d.GetFiles();
                 // Takes the first file, which assumes the folder holds only this download.
-                var fullName = Files[0].FullName;
-                return (fullName);
+                return Files[0].FullName;
             }
             finally
             {
