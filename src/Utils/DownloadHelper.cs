@@ -13,7 +13,7 @@ namespace TelegramBotPikbest.Utils
         {
             int i = 0;
             DirectoryInfo d = new DirectoryInfo(folderDownload);
-            for (;i < expiration;)
+            while (i < expiration)
             {
                 System.Threading.Thread.Sleep(1000);
                 FileInfo[] Files = d.GetFiles();
